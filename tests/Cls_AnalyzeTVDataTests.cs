@@ -40,7 +40,7 @@ namespace BRINOVIK.Tests
         /// </summary>
         private string[] Log()
         {
-            return Array.ConvertAll(File.ReadAllLines(_ERROR_FILE_NAME), l => l.Split('\t')[2] + "/" + l.Split('\t')[3]);
+            return Array.ConvertAll(File.ReadAllLines(_ERROR_FILE_NAME), l => string.Join("/", l.Split('\t')[2..]));
         }
 
         [Fact]
