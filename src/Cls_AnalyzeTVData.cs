@@ -353,14 +353,13 @@ namespace BRINOVIK
         private string Replace_Parenthesis(string rep)
         {
             string rtn = rep;
-            // This removes everything from the first "<" to the first ">" and repeats until one of
-            // them is missing. A lone "<" or ">" is left in the text.
-            while (rtn.IndexOf("<") != -1 && rtn.IndexOf(">") != -1)
+            // This removes everything from the first "<" to the first ">" after it and repeats until
+            // no such pair is left. A lone "<" or ">" is left in the text.
+            while (rtn.IndexOf("<") != -1 && rtn.IndexOf(">", rtn.IndexOf("<")) != -1)
             {
                 int start = rtn.IndexOf("<");
-                int end = rtn.IndexOf(">");
-                // For example, "A<b>B</b>" becomes "AB<" on the first pass and "AB" on the second,
-                // because the ">" is kept with the part after it.
+                int end = rtn.IndexOf(">", start);
+                // For example, "A<b>B</b>" becomes "AB</b>" on the first pass and "AB" on the second.
                 rtn = rtn.Substring(0, start) + rtn.Substring(end + 1);
             }
             return rtn;
@@ -392,7 +391,7 @@ namespace BRINOVIK
             rtn = rtn.Replace("<BR>", "");
             rtn = rtn.Replace("<BR", "");
             // ＆文字記号
-            rtn = rtn.Replace("&amp", "");
+            rtn = rtn.Replace("&amp;", "&");
             // シングルクォーテーションを日本版に |→’
             rtn = rtn.Replace("'", "’");
             // & → ＆

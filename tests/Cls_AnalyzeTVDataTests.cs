@@ -123,8 +123,13 @@ namespace BRINOVIK.Tests
         [Fact]
         public void ProgramContents_ConvertsAndKeepsSpaces()
         {
-            Cls_AnalyzeTVData tv = Page(Cell("001", "30", "990401190000", "a", "主人公の 'ある<b>決断</b>',　第２話?"));
+            Cls_AnalyzeTVData tv = Page(Cell("001", "30", "990401190000", "a", "主人公の 'ある<b>決断</b>',　第２話?"),
+                Cell("001", "30", "990401193000", "a", "3 > 2 の<b>対決</b>"));
             Assert.Equal("主人公の ’ある決断’， 第2話？", tv.GetProgramContents(1));
+            // 「<」より前の「>」は文字として残り、処理は止まらずに返る
+            System.Threading.Tasks.Task<string> contents = System.Threading.Tasks.Task.Run(() => tv.GetProgramContents(2));
+            Assert.True(contents.Wait(5000));
+            Assert.Equal("3 > 2 の対決", contents.Result);
         }
 
         [Fact]
