@@ -112,7 +112,7 @@ namespace BRINOVIK
                 // unknown station.
                 rtn = "";
             }
-            return Get_Staion_URL(rtn);
+            return Get_Station_URL(rtn);
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace BRINOVIK
             {
                 rtn = "";
             }
-            return Get_Staion_Name(rtn);
+            return Get_Station_Name(rtn);
         }
 
         /// <summary>
@@ -497,7 +497,7 @@ namespace BRINOVIK
         /// </summary>
         /// <param name="no">放送局番号</param>
         /// <returns>放送局名</returns>
-        private string Get_Staion_Name(string no)
+        private string Get_Station_Name(string no)
         {
             string rtn = "";
             // The key is the 4-digit station number read from the page. The same number in the
@@ -697,10 +697,10 @@ namespace BRINOVIK
         /// </summary>
         /// <param name="no">放送局番号</param>
         /// <returns>放送局Ｗｅｂページの名前</returns>
-        private string Get_Staion_URL(string no)
+        private string Get_Station_URL(string no)
         {
             string rtn = "";
-            // The keys match Get_Staion_Name one for one. A number added there also needs an entry
+            // The keys match Get_Station_Name one for one. A number added there also needs an entry
             // here.
             switch (no)
             {
