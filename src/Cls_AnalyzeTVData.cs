@@ -14,7 +14,7 @@ namespace BRINOVIK
         private string _FileName;                                           // ファイル名
         private string strTVData;                                           // 放送局Ｗｅｂページファイルを取得しデータ部分のみを切り出した文字列
         private string[] strProgram;                                        // 各<TD></TD>までに分けて格納する文字列
-        private string _ERROR_FILE_NAME;                                    // エラーログのファイルパス
+        private string _ErrorFileName;                                      // エラーログのファイルパス
         /// <summary>
         /// Ｗｅｂページファイルをチェックしまとめて変数に入れます
         /// </summary>
@@ -45,7 +45,7 @@ namespace BRINOVIK
             _FileName = file;
             // Every failed field appends to this path. It must be writable, or the logging itself
             // throws.
-            _ERROR_FILE_NAME = error_file;
+            _ErrorFileName = error_file;
         }
 
         /// <summary>
@@ -482,7 +482,7 @@ namespace BRINOVIK
         /// <param name="contents">エラーの内訳</param>
         private void Write_Error_Log(string head,string contents)
         {
-            string path = _ERROR_FILE_NAME;
+            string path = _ErrorFileName;
             // Each entry is appended with the system ANSI encoding. The file is opened and closed
             // on every call, so nothing stays open between errors.
             System.IO.StreamWriter sw = new System.IO.StreamWriter(path, true, Encoding.Default);

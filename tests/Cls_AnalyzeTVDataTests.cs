@@ -11,11 +11,11 @@ namespace BRINOVIK.Tests
     public class Cls_AnalyzeTVDataTests : IDisposable
     {
         private const string _MARKER = "<!-------- tv -------->";         // データ部分の開始を示すコメント
-        private readonly string _ERROR_FILE_NAME = Path.GetTempFileName(); // エラーログのファイルパス
+        private readonly string _ErrorFileName = Path.GetTempFileName(); // エラーログのファイルパス
 
         public void Dispose()
         {
-            File.Delete(_ERROR_FILE_NAME);
+            File.Delete(_ErrorFileName);
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace BRINOVIK.Tests
         /// </summary>
         private Cls_AnalyzeTVData Page(params string[] cells)
         {
-            return new Cls_AnalyzeTVData("<TD class=\"menu\">前置き" + _MARKER + "<tr>" + string.Join("\n", cells), "page.html", _ERROR_FILE_NAME);
+            return new Cls_AnalyzeTVData("<TD class=\"menu\">前置き" + _MARKER + "<tr>" + string.Join("\n", cells), "page.html", _ErrorFileName);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace BRINOVIK.Tests
         /// </summary>
         private string[] Log()
         {
-            return Array.ConvertAll(File.ReadAllLines(_ERROR_FILE_NAME), l => string.Join("/", l.Split('\t')[2..]));
+            return Array.ConvertAll(File.ReadAllLines(_ErrorFileName), l => string.Join("/", l.Split('\t')[2..]));
         }
 
         [Fact]
@@ -50,7 +50,7 @@ namespace BRINOVIK.Tests
             // マーカーより前のセルは数えず、「}」でセルが分かれることもない
             Assert.Equal(3, tv.Program_Count);
             Assert.Equal("｛特集｝", tv.GetProgramName(1));
-            Assert.ThrowsAny<ArgumentException>(() => new Cls_AnalyzeTVData("<TD class=\"genre001\">", "page.html", _ERROR_FILE_NAME));
+            Assert.ThrowsAny<ArgumentException>(() => new Cls_AnalyzeTVData("<TD class=\"genre001\">", "page.html", _ErrorFileName));
         }
 
         [Fact]
@@ -148,7 +148,7 @@ namespace BRINOVIK.Tests
             Cls_AnalyzeTVData tv = Page();
             tv.GetProgramName(0);
             tv.GetProgramStartDay(0);
-            string[] lines = File.ReadAllLines(_ERROR_FILE_NAME);
+            string[] lines = File.ReadAllLines(_ErrorFileName);
             Assert.Equal(2, lines.Length);
             string[] items = lines[0].Split('\t');
             Assert.Equal(4, items.Length);
@@ -165,7 +165,7 @@ namespace BRINOVIK.Tests
             Console.SetOut(output);
             try
             {
-                Assembly.Load("AnalyzeTVData.Example").EntryPoint.Invoke(null, new object[] { new[] { Path.Combine(AppContext.BaseDirectory, "sample.html"), _ERROR_FILE_NAME } });
+                Assembly.Load("AnalyzeTVData.Example").EntryPoint.Invoke(null, new object[] { new[] { Path.Combine(AppContext.BaseDirectory, "sample.html"), _ErrorFileName } });
             }
             finally
             {
