@@ -421,52 +421,52 @@ namespace BRINOVIK
         /// <returns>戻り値</returns>
         private string DataSubstring(int pos, string startFirstWord, string startSecondWord, int startOffset, string endWord, int endOffset)
         {
-            int i = 0;
-            int ii = 0;
+            int start = 0;
+            int length = 0;
             // Every failure path returns this same "Error" text. Callers compare against it, so a
             // cell whose real text is "Error" cannot be told apart from a failure.
             string rtn = _ERROR_WORD;       // 戻り値　デフォルト値はクラス内変数「ERROR」
             if (startFirstWord != "")
             {   // 初めの指標になる単語で切り込み開始位置を指定する
-                i = strProgram[pos].IndexOf(startFirstWord);
-                if (i == -1)
+                start = strProgram[pos].IndexOf(startFirstWord);
+                if (start == -1)
                 {   // 取得できなかったら終了
                     return rtn;
                 }
                 // The start position moves past the marker, so the marker itself is never part of
                 // the result.
-                i += startFirstWord.Length;
+                start += startFirstWord.Length;
             }
             if (startSecondWord != "")
             {   // 初めの指標になる単語で切り込み開始位置を指定する
                 // The second marker is searched only from the end of the first one. This ties it
                 // to that occurrence.
-                i = strProgram[pos].IndexOf(startSecondWord, i);
-                if (i == -1)
+                start = strProgram[pos].IndexOf(startSecondWord, start);
+                if (start == -1)
                 {   // 取得できなかったら終了
                     return rtn;
                 }
-                i += startSecondWord.Length;
+                start += startSecondWord.Length;
             }
             // 一番最後の文字を指定する
-            i += startOffset;
+            start += startOffset;
             if (endWord != "")
             {   // 切り込みの長さを「切り込み終わる直前の一単語前」までの長さで指定する
                 // The length runs up to the end word, which is searched from the start position
                 // and is excluded from the result.
-                ii = strProgram[pos].IndexOf(endWord, i) - i; ;
-                if (ii == -1)
+                length = strProgram[pos].IndexOf(endWord, start) - start; ;
+                if (length == -1)
                 {   // 取得できなかったら終了
                     return rtn;
                 }
             }
             // 「切り込み終わる文字数」の分マイナス（プラス）する
-            ii += endOffset;
+            length += endOffset;
             try
             {   // 戻り値を取得
                 // Substring throws if the range runs past the cell. That failure is turned into
                 // "Error" below instead of being passed up.
-                rtn = strProgram[pos].Substring(i,ii);
+                rtn = strProgram[pos].Substring(start,length);
             }
             catch
             {   // 取得できなかったら終了
