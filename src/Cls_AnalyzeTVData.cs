@@ -377,9 +377,9 @@ namespace BRINOVIK
             StringEdit sed = new StringEdit(rtn);
             // The first string lists the characters to replace and the second lists their
             // substitutes, position by position. Both strings must stay the same length.
-            sed = new StringEdit(sed.Replace_Change_Symbol("[［]］!?", "(())！？",true));
+            sed.Replace_Change_Symbol("[［]］!?", "(())！？",true);
             // アルファベットを半角に
-            sed = new StringEdit(sed.Replace_Alphabet_Narrow(true));
+            sed.Replace_Alphabet_Narrow(true);
             // 数値を半角に
             rtn = sed.Replace_Value_Narrow(true);
             // 改行を削除
@@ -454,7 +454,7 @@ namespace BRINOVIK
             {   // 切り込みの長さを「切り込み終わる直前の一単語前」までの長さで指定する
                 // The length runs up to the end word, which is searched from the start position
                 // and is excluded from the result.
-                length = strProgram[pos].IndexOf(endWord, start) - start; ;
+                length = strProgram[pos].IndexOf(endWord, start) - start;
                 if (length == -1)
                 {   // 取得できなかったら終了
                     return rtn;
@@ -482,10 +482,9 @@ namespace BRINOVIK
         /// <param name="contents">エラーの内訳</param>
         private void Write_Error_Log(string head,string contents)
         {
-            string path = _ErrorFileName;
             // Each entry is appended with the system ANSI encoding. The file is opened and closed
             // on every call, so nothing stays open between errors.
-            System.IO.StreamWriter sw = new System.IO.StreamWriter(path, true, Encoding.Default);
+            System.IO.StreamWriter sw = new System.IO.StreamWriter(_ErrorFileName, true, Encoding.Default);
             // The line is tab-separated: the time of the write (not the time of the programme),
             // the source file, the field, and the reason.
             sw.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm") + "\t" + _FileName + "\t" + head + "\t" + contents);
